@@ -44,6 +44,8 @@ namespace GalroTra
 
             LoadBundle();
 
+            new Harmony(PluginGUID).PatchAll(Assembly.GetExecutingAssembly());
+
             // Pieces are added only after the base game prefabs exist, since they are built on top
             // of them; the bundle itself can be read earlier.
             PrefabManager.OnVanillaPrefabsAvailable += LoadGalroTra;
