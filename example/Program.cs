@@ -17,8 +17,7 @@ ZNetScene scene = new GameObject("_ZNetScene").AddComponent<ZNetScene>();
 foreach (var piece in PieceManager.Instance.Pieces)
 {
     var config = piece.PieceConfig;
-    string recipe = string.Join(", ", config.Requirements.Select(r => r.Item + " x" + r.Amount));
-    Console.WriteLine($"{piece.PiecePrefab.name}: station {config.CraftingStation ?? "none"}, table {config.PieceTable}, category {config.Category}, recipe {recipe}");
+    Console.WriteLine($"{piece.PiecePrefab.name}: station {config.CraftingStation ?? "none"}, table {config.PieceTable}, category {config.Category}, recipe {GameHost.Recipe(config)}");
     Console.WriteLine("  place sound: " + GameHost.Sound(piece.PiecePrefab.GetComponent<Piece>().m_placeEffect));
     Door door = piece.PiecePrefab.GetComponent<Door>();
     if (door != null)
@@ -49,6 +48,11 @@ public static class GameHost
     public static GalroTraPlugin AddPlugin()
     {
         return new GameObject("BepInEx_Manager").AddComponent<GalroTraPlugin>();
+    }
+
+    public static string Recipe(Jotunn.Configs.PieceConfig config)
+    {
+        return string.Join(", ", config.Requirements.Select(r => r.Item + " x" + r.Amount));
     }
 
     public static string Sound(EffectList effects)

@@ -64,10 +64,10 @@ namespace GalroTra.Tests
 
             Assert.Equal(23, PieceManager.Instance.Pieces.Count);
             Assert.All(PieceManager.Instance.Pieces, p => Assert.Equal(("_HammerPieceTable", "GalroTra"), (p.PieceConfig.PieceTable, p.PieceConfig.Category)));
-            Assert.Equal("piece_workbench Wood:1000 Flint:120", Recipe("mm_asia_house_01"));
-            Assert.Equal("piece_stonecutter Stone:25 Flint:15", Recipe("mm_japanese_wall_corner"));
-            Assert.Equal("piece_workbench Wood:100 FineWood:50 Stone:50 Flint:30", Recipe("mm_shrine"));
-            Assert.Equal(" FineWood:5 Coal:5 Resin:5 Honey:5", Recipe("mm_lantern"));
+            Assert.Equal("piece_workbench Wood x1000, Flint x120", Recipe("mm_asia_house_01"));
+            Assert.Equal("piece_stonecutter Stone x25, Flint x15", Recipe("mm_japanese_wall_corner"));
+            Assert.Equal("piece_workbench Wood x100, FineWood x50, Stone x50, Flint x30", Recipe("mm_shrine"));
+            Assert.Equal(" FineWood x5, Coal x5, Resin x5, Honey x5", Recipe("mm_lantern"));
 
             Assert.Equal("sfx_build_hammer_wood", GameHost.Sound(Kept("mm_asia_house_02").PiecePrefab.GetComponent<Piece>().m_placeEffect));
             Assert.Equal("sfx_build_hammer_stone", GameHost.Sound(Kept("mm_japanese_wall").PiecePrefab.GetComponent<Piece>().m_placeEffect));
@@ -84,7 +84,7 @@ namespace GalroTra.Tests
         private static string Recipe(string name)
         {
             Jotunn.Configs.PieceConfig config = Kept(name).PieceConfig;
-            return config.CraftingStation + " " + string.Join(" ", config.Requirements.Select(r => r.Item + ":" + r.Amount));
+            return config.CraftingStation + " " + GameHost.Recipe(config);
         }
 
         [Fact]
