@@ -18,13 +18,13 @@ namespace TelteNo {
             /// resolve the door sound by name.
             /// </summary>
             static void Postfix(ZNetScene __instance)  {
-                GameObject gemChestExploadingPrefab = __instance.GetPrefab("sfx_pyramid_door");
+                GameObject pyramidDoorSoundPrefab = __instance.GetPrefab("sfx_pyramid_door");
 
                 // Any failure here, such as a missing prefab, no AudioSource under it, or AudioMan
                 // not yet created, is caught and only logged, so scene startup carries on with the
                 // sound on its default output.
                 try {
-                    gemChestExploadingPrefab.GetComponentInChildren<AudioSource>().outputAudioMixerGroup = AudioMan.instance.m_ambientMixer;
+                    pyramidDoorSoundPrefab.GetComponentInChildren<AudioSource>().outputAudioMixerGroup = AudioMan.instance.m_ambientMixer;
                 } catch {
                     Jotunn.Logger.LogError("Error with ZNetSceneAwakePatch!");
                 }
