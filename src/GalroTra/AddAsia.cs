@@ -235,7 +235,7 @@ namespace GalroTra
 
             // The false argument tells Jotunn the prefab is already built, so the bundle asset
             // itself is used and changes made to it after this line still apply.
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_house_01_door_double, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_house_01_door_double, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -255,7 +255,7 @@ namespace GalroTra
             door.m_closeEffects = AddAsia.doorClose;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_house_01_door = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_house_01_door");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_house_01_door, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_house_01_door, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -285,7 +285,7 @@ namespace GalroTra
             door.m_closeEffects = AddAsia.doorClose;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -297,7 +297,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_house_02_door_double = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_house_02_door_double");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_house_02_door_double, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_house_02_door_double, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -316,7 +316,7 @@ namespace GalroTra
             door.m_closeEffects = AddAsia.doorClose;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -327,7 +327,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_house_03_door_double = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_house_03_door_double");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_house_03_door_double, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_house_03_door_double, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -346,7 +346,7 @@ namespace GalroTra
             door.m_closeEffects = AddAsia.doorClose;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -357,7 +357,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_house_03_door = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_house_03_door");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_house_03_door, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_house_03_door, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -376,7 +376,7 @@ namespace GalroTra
             door.m_closeEffects = AddAsia.doorClose;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -388,7 +388,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asia_house_01 = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_asia_house_01");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asia_house_01, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asia_house_01, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -403,7 +403,7 @@ namespace GalroTra
             MMPrefab_asia_house_01.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Cheaper house at 600 Wood and 90 Flint, which is 60% of the wood and 75% of the flint of
@@ -414,7 +414,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asia_house_02 = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_asia_house_02");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asia_house_02, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asia_house_02, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -429,14 +429,14 @@ namespace GalroTra
             MMPrefab_asia_house_02.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         public static void AddAsiaHouse03()
         {
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asia_house_03 = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_asia_house_03");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asia_house_03, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asia_house_03, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -451,7 +451,7 @@ namespace GalroTra
             MMPrefab_asia_house_03.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -463,7 +463,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asia_shrine = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_shrine");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asia_shrine, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asia_shrine, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -480,7 +480,7 @@ namespace GalroTra
             MMPrefab_asia_shrine.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Stone wall pieces need the stonecutter, not the workbench, and use the stone place
@@ -491,7 +491,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_japanese_wall = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_japanese_wall");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_japanese_wall, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_japanese_wall, false, new PieceConfig
             {
                 CraftingStation = "piece_stonecutter",
                 PieceTable = "_HammerPieceTable",
@@ -506,7 +506,7 @@ namespace GalroTra
             MMPrefab_japanese_wall.GetComponent<Piece>().m_placeEffect = AddAsia.buildStone;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Arch costs the same as the straight wall: 50 Stone and 30 Flint.
@@ -516,7 +516,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_japanese_wall_arch = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_japanese_wall_arch");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_japanese_wall_arch, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_japanese_wall_arch, false, new PieceConfig
             {
                 CraftingStation = "piece_stonecutter",
                 PieceTable = "_HammerPieceTable",
@@ -531,7 +531,7 @@ namespace GalroTra
             MMPrefab_japanese_wall_arch.GetComponent<Piece>().m_placeEffect = AddAsia.buildStone;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Corner costs half a straight wall: 25 Stone and 15 Flint.
@@ -541,7 +541,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_japanese_wall_corner = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_japanese_wall_corner");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_japanese_wall_corner, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_japanese_wall_corner, false, new PieceConfig
             {
                 CraftingStation = "piece_stonecutter",
                 PieceTable = "_HammerPieceTable",
@@ -556,7 +556,7 @@ namespace GalroTra
             MMPrefab_japanese_wall_corner.GetComponent<Piece>().m_placeEffect = AddAsia.buildStone;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_dragon_statue = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_dragon_statue");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_dragon_statue, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_dragon_statue, false, new PieceConfig
             {
                 CraftingStation = "forge",
                 PieceTable = "_HammerPieceTable",
@@ -581,7 +581,7 @@ namespace GalroTra
             MMPrefab_dragon_statue.GetComponent<Piece>().m_placeEffect = AddAsia.buildMetal;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Forge piece with a mixed recipe that plays the stone place sound rather than the metal
@@ -592,7 +592,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_lion_statue = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_lion_statue");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_lion_statue, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_lion_statue, false, new PieceConfig
             {
                 CraftingStation = "forge",
                 PieceTable = "_HammerPieceTable",
@@ -607,7 +607,7 @@ namespace GalroTra
             MMPrefab_lion_statue.GetComponent<Piece>().m_placeEffect = AddAsia.buildStone;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -618,7 +618,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_oni_mask = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_oni_mask");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_oni_mask, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_oni_mask, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -632,14 +632,14 @@ namespace GalroTra
             MMPrefab_oni_mask.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         public static void AddOniMask02()
         {
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_oni_mask_02 = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_oni_mask_02");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_oni_mask_02, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_oni_mask_02, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -653,7 +653,7 @@ namespace GalroTra
             MMPrefab_oni_mask_02.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -665,7 +665,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_lantern = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_lantern");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_lantern, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_lantern, false, new PieceConfig
             {
                 PieceTable = "_HammerPieceTable",
                 Category = "GalroTra",
@@ -681,7 +681,7 @@ namespace GalroTra
             MMPrefab_lantern.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Same recipe as the first lantern, 5 each of FineWood, Coal, Resin and Honey, but it
@@ -692,7 +692,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_lantern_02 = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_lantern_02");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_lantern_02, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_lantern_02, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -709,7 +709,7 @@ namespace GalroTra
             MMPrefab_lantern_02.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -720,7 +720,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_samurai_sword_holder = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_samurai_sword_holder");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_samurai_sword_holder, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_samurai_sword_holder, false, new PieceConfig
             {
                 CraftingStation = "forge",
                 PieceTable = "_HammerPieceTable",
@@ -736,7 +736,7 @@ namespace GalroTra
             MMPrefab_samurai_sword_holder.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Larger weapon rack; against the sword holder it costs 2.5 times the FineWood and Coins
@@ -747,7 +747,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_support_weapons = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_support_weapons");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_support_weapons, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_support_weapons, false, new PieceConfig
             {
                 CraftingStation = "forge",
                 PieceTable = "_HammerPieceTable",
@@ -763,7 +763,7 @@ namespace GalroTra
             MMPrefab_support_weapons.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         
         /// <summary>
@@ -774,7 +774,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asian_bell = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_asian_bell");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asian_bell, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asian_bell, false, new PieceConfig
             {
                 CraftingStation = "forge",
                 PieceTable = "_HammerPieceTable",
@@ -789,7 +789,7 @@ namespace GalroTra
             MMPrefab_asian_bell.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Workbench piece paid partly in Coins, with every requirement given back on deconstruct.
@@ -799,7 +799,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_asian_partition = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_asian_partition");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_asian_partition, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_asian_partition, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -814,7 +814,7 @@ namespace GalroTra
             MMPrefab_asian_partition.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
         /// <summary>
         /// Decorative plants built at the workbench from 25 Wood.
@@ -824,7 +824,7 @@ namespace GalroTra
             // Create and add a custom piece (item and recipe will be generated automatically)
             GameObject MMPrefab_bamboo_plants = GalroTraPlugin.magicBundle.LoadAsset<GameObject>("mm_bamboo_plants");
 
-            CustomPiece AddTestPiece = new CustomPiece(MMPrefab_bamboo_plants, false, new PieceConfig
+            CustomPiece customPiece = new CustomPiece(MMPrefab_bamboo_plants, false, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -838,7 +838,7 @@ namespace GalroTra
             MMPrefab_bamboo_plants.GetComponent<Piece>().m_placeEffect = AddAsia.buildWood;
 
             // Register Custom Stuff
-            PieceManager.Instance.AddPiece(AddTestPiece);
+            PieceManager.Instance.AddPiece(customPiece);
         }
     }
 }
